@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.XPath;
+
+namespace DNDVirtualTable
+{
+    public partial class DMScreen : Form
+    {
+        #region Static
+        private static DMScreen instance;
+        public static DMScreen Instance
+        {
+            get { return instance; }
+            set { instance = value; }
+        }
+        #endregion
+
+        private TcpListener connection = null;
+        private Dictionary<TcpClient, NetworkStream> _clients = new Dictionary<TcpClient, NetworkStream>();
+
+        private Dictionary<BinaryStream, Character> _characters = new Dictionary<BinaryStream, Character>();
+
+        public DMScreen()
+        {
+            InitializeComponent();
+            Instance = this;
+        }
+
+        private void openBattlemapToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            BattleMat bm = new BattleMat();
+            bm.Show();
+            foreach (var stream in _characters.Keys)
+            {
+                stream.Write(ConnectionConstants.OpenBattleMat, 0, ConnectionConstants.ConstantLength);
+            }
+        }
+
+        private void makeMonsterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+        
+        public Dictionary<BinaryStream, Character> Characters { get { return _characters; } }
+
+        public IEnumerable<BinaryStream> Streams { get { return _characters.Keys; } }
+
+        private void startServerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ServerOptions so = new ServerOptions();
+            if (so.ShowDialog() == DialogResult.OK)
+            {
+                connection = new TcpListener(IPAddress.Any, so.Port);
+                connection.Start();
+                connection.BeginAcceptTcpClient(connection_AcceptTcpClient, connection);
+            }
+        }
+
+        private void connection_AcceptTcpClient(IAsyncResult result)
+        {
+            try
+            {
+                TcpClient client = connection.EndAcceptTcpClient(result);
+                NetworkStream stream = client.GetStream();
+                Chat.Singleton.AddLine("Client Connecting...");
+                _clients.Add(client, stream);
+                stream.Write(ConnectionConstants.ConnectionRecieved, 0, ConnectionConstants.ConstantLength);
+
+                BinaryStream bs = new BinaryStream(stream);
+
+                long length = bs.ReadInt64();
+
+                string doc = new string(bs.ReadChars(length));
+                StringReader sr = new StringReader(doc);
+                XmlReader xr = XmlReader.Create(sr, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
+                var p = Character.Load(new XPathDocument(xr));
+            
+                if (p != null)
+                {
+                    playerWorkspace.Controls.Add(new PlayerCard() { Player = p });
+                    Chat.Singleton.AddLine(p.Player + " joined as " + p.Name);
+                    _characters.Add(bs, p);
+                
+                    byte[] buffer = new byte[ConnectionConstants.ConstantLength];
+                
+                    bs.BeginRead(buffer, 0, ConnectionConstants.ConstantLength, stream_Read, new StreamAsyncState()
+                    {
+                        Buffer = buffer,
+                        Stream = bs,
+                        Player = p
+                    });
+                }
+                connection.BeginAcceptTcpClient(connection_AcceptTcpClient, connection);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (SocketException)
+            {
+                MessageBox.Show("Someone tried to connect but there was a failure");
+            }
+        }
+
+        private class StreamAsyncState
+        {
+            public byte[] Buffer { get; set; }
+            public BinaryStream Stream { get; set; }
+            public Character Player { get; set; }
+        }
+        private void stream_Read(IAsyncResult result)
+        {
+            var state = result.AsyncState as StreamAsyncState;
+            byte[] buffer = state.Buffer;
+            var stream = state.Stream;
+            var p = state.Player;
+
+            int length = stream.EndRead(result);
+
+            if (length == -1) return;
+
+            while (length < ConnectionConstants.ConstantLength)
+            {
+                if (length < 0) return;
+                int read = stream.Read(buffer, length, ConnectionConstants.ConstantLength - length);
+                if (read <= 0) return;
+                length += read;
+            }
+
+            if (ConnectionConstants.Match(buffer, ConnectionConstants.SendingChat))
+            {
+                string str = p.Name + ": " + stream.ReadString();
+                Chat.Singleton.AddLine(str, Color.Blue);
+                foreach (var client in _characters.Keys)
+                {
+                    if (client == stream) continue;
+                    client.Write(ConnectionConstants.SendingChat, 0, ConnectionConstants.ConstantLength);
+
+                    client.Write(w => w.Write(str));
+                }
+            }
+            else if (ConnectionConstants.Match(buffer, ConnectionConstants.RequestRoll))
+            {
+                string roll = stream.ReadString();
+                Roll(roll, p.Name);
+            }
+            else if (ConnectionConstants.Match(buffer, ConnectionConstants.AddMini))
+            {
+                this.Invoke(new Action(() => 
+                {
+                    BattleMat.Instance.AddMini((MiniSize)stream.ReadInt32(), Color.FromArgb(stream.ReadInt32()));
+                }));
+            }
+            else if (ConnectionConstants.Match(buffer, ConnectionConstants.MoveMini))
+            {
+                this.Invoke(new Action(() =>
+                {
+                    BattleMat.Instance.MoveMini(BattleMat.Instance.MiniByGuid(stream.ReadString()), new Point(stream.ReadInt32(), stream.ReadInt32()), false);
+                }));
+            }
+
+            stream.BeginRead(state.Buffer, 0, ConnectionConstants.ConstantLength, stream_Read, state);
+        }
+
+        public void Roll(string roll, string name)
+        {
+            DiePool pool = new DiePool(roll);
+            var result = pool.Roll();
+
+            var str = string.Format("{0} rolled {1}. Result: {2}", name, roll, result);
+            foreach (var client in _characters.Keys)
+            {
+                client.Write(ConnectionConstants.DMSendingChat, 0, ConnectionConstants.ConstantLength);
+
+                client.Write(w => w.Write(str));
+            }
+            Chat.Singleton.AddLine(str, Color.Green);
+        }
+
+        private void setNameToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Chat.Singleton.Username =
+                Microsoft.VisualBasic.Interaction.InputBox(
+                    "What do you want to change your name to?",
+                    "Name Change?",
+                    "",
+                    Screen.PrimaryScreen.Bounds.Width / 2,
+                    Screen.PrimaryScreen.Bounds.Height / 2);
+        }
+
+        private void DMScreen_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            foreach (var kvp in _clients)
+            {
+                kvp.Key.Close();
+            }
+
+            if (connection != null)
+            {
+                foreach (var kvp in _clients)
+                {
+                    kvp.Key.Close();
+                }
+                connection.Stop();
+            }
+
+            Application.Exit();
+        }
+
+        private void fromXMLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                var monster = Monster.Load(openFileDialog.FileName);
+            }
+        }
+
+        private void fromImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                PictureBox box = new PictureBox();
+                box.LoadAsync(openFileDialog.FileName);
+                box.LoadCompleted += box_LoadCompleted;
+                flowMonsters.Controls.Add(box);
+            }
+        }
+
+        void box_LoadCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            var box = sender as PictureBox;
+            box.Size = box.Image.Size;
+        }
+
+        private void fromRTFToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                var rtf = new RichTextBox();
+                rtf.LoadFile(openFileDialog.FileName, RichTextBoxStreamType.RichText);
+                rtf.Size = rtf.PreferredSize;
+                flowMonsters.Controls.Add(rtf);
+            }
+        }
+
+        private void clearToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            flowMonsters.Controls.Clear();
+        }
+    }
+}
