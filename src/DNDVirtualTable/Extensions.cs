@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.XPath;
 
 namespace DNDVirtualTable
@@ -31,6 +32,24 @@ namespace DNDVirtualTable
             }
             else
                 return 0;
+        }
+
+        /// <summary>
+        /// A key never set gives null.
+        /// </summary>
+        public static string Get(this Dictionary<string, string> dict, string key)
+        {
+            string value;
+            dict.TryGetValue(key, out value);
+            return value;
+        }
+
+        /// <summary>
+        /// Adds the key, or replaces the value already under it.
+        /// </summary>
+        public static void Set(this Dictionary<string, string> dict, string key, string value)
+        {
+            dict[key] = value;
         }
     }
 }
