@@ -296,6 +296,7 @@ namespace DNDVirtualTable
 
         private void placeMiniatureToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            AddMini(MiniSize.Medium);
         }
 
         private void undoDrawingToolStripMenuItem_Click(object sender, EventArgs e)

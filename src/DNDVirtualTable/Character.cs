@@ -284,19 +284,19 @@ namespace DNDVirtualTable
         public int StrMod
         {
             get {
-                // C# integer division truncates toward zero, so scores under 10 round up; the
+                // C# integer division truncates toward zero, so odd scores under 10 round up; the
                 // decrement turns that into rounding down. Example: Str 9 gives (9-10)/2 = 0, then
-                // -1; Str 8 gives -1, then -2. Even scores below 10 also get the decrement here.
-                int mod = (this.Str - 10) / 2; if (this.Str < 10) mod--; return mod;
+                // -1; Str 8 gives -1 and needs no decrement.
+                int mod = (this.Str - 10) / 2; if (this.Str < 10 && this.Str % 2 != 0) mod--; return mod;
             }
         }
 
         public int ConMod
         {
             get {
-                // Same rounding as StrMod: a score below 10 is decremented after the truncating
-                // division, so Con 7 gives (7-10)/2 = -1, then -2.
-                int mod = (this.Con - 10) / 2; if (this.Con < 10) mod--; return mod;
+                // Same rounding as StrMod: an odd score below 10 is decremented after the
+                // truncating division, so Con 7 gives (7-10)/2 = -1, then -2.
+                int mod = (this.Con - 10) / 2; if (this.Con < 10 && this.Con % 2 != 0) mod--; return mod;
             }
         }
 
@@ -304,15 +304,15 @@ namespace DNDVirtualTable
         {
             get {
                 // Same rounding as StrMod: Dex 14 gives +2, Dex 9 gives -1.
-                int mod = (this.Dex - 10) / 2; if (this.Dex < 10) mod--; return mod;
+                int mod = (this.Dex - 10) / 2; if (this.Dex < 10 && this.Dex % 2 != 0) mod--; return mod;
             }
         }
 
         public int IntMod
         {
             get {
-                // Same rounding as StrMod: Int 18 gives +4, Int 6 gives (6-10)/2 = -2, then -3.
-                int mod = (this.Int - 10) / 2; if (this.Int < 10) mod--; return mod;
+                // Same rounding as StrMod: Int 18 gives +4, Int 6 gives (6-10)/2 = -2.
+                int mod = (this.Int - 10) / 2; if (this.Int < 10 && this.Int % 2 != 0) mod--; return mod;
             }
         }
 
@@ -320,7 +320,7 @@ namespace DNDVirtualTable
         {
             get {
                 // Same rounding as StrMod: Wis 11 gives 0, Wis 10 gives 0.
-                int mod = (this.Wis - 10) / 2; if (this.Wis < 10) mod--; return mod;
+                int mod = (this.Wis - 10) / 2; if (this.Wis < 10 && this.Wis % 2 != 0) mod--; return mod;
             }
         }
 
@@ -328,7 +328,7 @@ namespace DNDVirtualTable
         {
             get {
                 // Same rounding as StrMod: Cha 12 gives +1, Cha 3 gives (3-10)/2 = -3, then -4.
-                int mod = (this.Cha - 10) / 2; if (this.Cha < 10) mod--; return mod;
+                int mod = (this.Cha - 10) / 2; if (this.Cha < 10 && this.Cha % 2 != 0) mod--; return mod;
             }
         }
 
@@ -665,8 +665,6 @@ namespace DNDVirtualTable
         public int GetSkillValue(string name)
         {
             // Names listed here return the stored value read from the sheet, not a computed one.
-            // The Perception case is keyed as "Perceptions", so "Perception" goes to the default
-            // branch and is computed instead.
             switch (name)
             {
                 case "Acrobatics":
@@ -693,7 +691,7 @@ namespace DNDVirtualTable
                     return this.Intimidate;
                 case "Nature":
                     return this.Nature;
-                case "Perceptions":
+                case "Perception":
                     return this.Perception;
                 case "Religion":
                     return this.Religion;

@@ -218,6 +218,22 @@ namespace DNDVirtualTable
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 var monster = Monster.Load(openFileDialog.FileName);
+                var rtf = new RichTextBox();
+                rtf.ReadOnly = true;
+                rtf.Text = string.Format(
+                    "{0}\nLevel {1} {2} {3}, XP {4}\n{5} {6} {7}\nHP {8}  Initiative {9}\nSenses {10}  Perception {11}\n" +
+                    "AC {12}  Fort {13}  Reflex {14}  Will {15}  Speed {16}\n" +
+                    "Str {17} ({18:+0;-0})  Con {19} ({20:+0;-0})  Dex {21} ({22:+0;-0})\n" +
+                    "Int {23} ({24:+0;-0})  Wis {25} ({26:+0;-0})  Cha {27} ({28:+0;-0})\n" +
+                    "Skills: {29}\nItems: {30}\nLanguages: {31}\nAlignment: {32}",
+                    monster.Name, monster.Level, monster.GroupRole, monster.Role, monster.XP,
+                    monster.Size, monster.Origin, monster.Type, monster.HitPoints, monster.Initiative,
+                    monster.Senses, monster.Perception, monster.AC, monster.Fort, monster.Reflex, monster.Will, monster.Speed,
+                    monster.Str, monster.StrMod, monster.Con, monster.ConMod, monster.Dex, monster.DexMod,
+                    monster.Int, monster.IntMod, monster.Wis, monster.WisMod, monster.Cha, monster.ChaMod,
+                    monster.Skills, monster.Items, monster.Languages, monster.Alignment);
+                rtf.Size = rtf.PreferredSize;
+                flowMonsters.Controls.Add(rtf);
             }
         }
 

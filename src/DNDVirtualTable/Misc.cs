@@ -36,7 +36,7 @@ namespace DNDVirtualTable
             if (vals[0].Contains('d'))
                 Die = new DiePool(vals[0]);
 
-            int start = Die != null ? 0 : 1;
+            int start = Die != null ? 1 : 0;
 
             // Starts as NONE so a string without an ability term leaves no ability set.
             KeyAbility = Abilities.NONE;
@@ -203,7 +203,7 @@ namespace DNDVirtualTable
         public string Items { get; set; }
         public int Str { get; set; }
         /// <summary>
-        /// Integer division truncates toward zero, so scores below 10 get an extra -1, and half the
+        /// Integer division truncates toward zero, so odd scores below 10 get an extra -1, and half the
         /// level (also truncated) is added. For example, Str 9 at level 4 gives (9-10)/2 = 0, then
         /// -1, plus 2, for 1. The same formula is repeated for every ability below.
         /// </summary>
@@ -211,7 +211,7 @@ namespace DNDVirtualTable
         {
             get {
                 int val = (Str - 10) / 2;
-                if (Str < 10) val--;
+                if (Str < 10 && Str % 2 != 0) val--;
                 return val + Level / 2;
             }
         }
@@ -222,7 +222,7 @@ namespace DNDVirtualTable
             get
             {
                 int val = (Con - 10) / 2;
-                if (Con < 10) val--;
+                if (Con < 10 && Con % 2 != 0) val--;
                 return val + Level / 2;
             }
         }
@@ -234,7 +234,7 @@ namespace DNDVirtualTable
             get
             {
                 int val = (Dex - 10) / 2;
-                if (Dex < 10) val--;
+                if (Dex < 10 && Dex % 2 != 0) val--;
                 return val + Level / 2;
             }
         }
@@ -246,7 +246,7 @@ namespace DNDVirtualTable
             get
             {
                 int val = (Int - 10) / 2;;
-                if (Int < 10) val--;
+                if (Int < 10 && Int % 2 != 0) val--;
                 return val + Level / 2;
             }
         }
@@ -258,7 +258,7 @@ namespace DNDVirtualTable
             get
             {
                 int val = (Wis - 10) / 2;;
-                if (Wis < 10) val--;
+                if (Wis < 10 && Wis % 2 != 0) val--;
                 return val + Level / 2;
             }
         }
@@ -270,7 +270,7 @@ namespace DNDVirtualTable
             get
             {
                 int val = (Cha - 10) / 2;;
-                if (Cha < 10) val--;
+                if (Cha < 10 && Cha % 2 != 0) val--;
                 return val + Level / 2;
             }
         }

@@ -26,7 +26,7 @@ namespace DNDVirtualTable
 		/// </summary>
 		private static Skill _acrobatics = new Skill("Acrobatics", Abilities.Dex);
 		private static Skill _arcana = new Skill("Arcana", Abilities.Int);
-		private static Skill _athelics = new Skill("Athelics", Abilities.Str);
+		private static Skill _athelics = new Skill("Athletics", Abilities.Str);
 		private static Skill _bluff = new Skill("Bluff", Abilities.Cha);
 		private static Skill _diplomacy = new Skill("Diplomacy", Abilities.Cha);
 		private static Skill _dungeoneering = new Skill("Dungeoneering", Abilities.Wis);
