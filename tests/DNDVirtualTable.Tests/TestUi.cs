@@ -25,6 +25,11 @@ namespace DNDVirtualTable.Tests
         public static readonly string CharacterFile = Path.Combine(Samples, "Aria.dnd4e");
         public static readonly string MonsterFile = Path.Combine(Samples, "Goblin.xml");
 
+        /// <summary>
+        /// An empty folder of this run's own, so that file dialogs never browse a crowded one.
+        /// </summary>
+        public static readonly string Scratch = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
