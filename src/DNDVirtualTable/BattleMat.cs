@@ -51,14 +51,15 @@ namespace DNDVirtualTable
 
             Pen p = new Pen(Color.LightGray);
 
-            // The grid offset uses the scroll value modulo 50 regardless of the current cell size.
-            // Example: size 30 with scroll 460 gives a first line at 30 - 10 = 20.
-            for (int i = size - hScrollBar.Value % 50; i < Width; i += size)
+            // The grid offset uses the scroll value modulo the cell size, so the grid stays on the
+            // map's cells while it scrolls. Example: size 30 with scroll 460 gives a first line at
+            // 30 - 10 = 20.
+            for (int i = size - hScrollBar.Value % size; i < Width; i += size)
             {
                 backGraph.DrawLine(p, i, 0, i, Height);
             }
 
-            for (int i = size - vScrollBar.Value % 50; i < Height; i += size)
+            for (int i = size - vScrollBar.Value % size; i < Height; i += size)
             {
                 backGraph.DrawLine(p, 0, i, Width, i);
             }

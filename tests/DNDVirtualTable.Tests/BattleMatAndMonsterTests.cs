@@ -88,6 +88,19 @@ namespace DNDVirtualTable.Tests
         }
 
         [Fact]
+        public void TheGridStaysOnTheMapsCellsWhenScrolled()
+        {
+            TestUi.Field<HScrollBar>(mat, "hScrollBar").Value = 500;
+            var bitmap = new Bitmap(mat.Width, mat.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+                TestUi.Raise(mat, "OnPaint", new PaintEventArgs(g, mat.ClientRectangle));
+
+            // Cells are 30 wide, so map x 510 (screen x 10) is on a line and map x 500 is not.
+            Assert.Equal(Color.LightGray.ToArgb(), bitmap.GetPixel(10, 200).ToArgb());
+            Assert.NotEqual(Color.LightGray.ToArgb(), bitmap.GetPixel(0, 200).ToArgb());
+        }
+
+        [Fact]
         public void MonstersLoadFromXmlImageAndRtfAndClear()
         {
             string image = Path.Combine(TestUi.Scratch, "monster.png");
