@@ -1,8 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,27 +34,13 @@ namespace DNDVirtualTable.Tests
         {
             InOwnDomain(() =>
             {
-                var start = new StartForm();
-                start.Show();
-                TestUi.Click(start, "btnPlayer");
-                TestUi.Answer(TestUi.File(TestUi.CharacterFile));
-                TestUi.Click(Sheet.Instance, "loadCharacterToolStripMenuItem");
-
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                Task<TcpClient> accepted = Task.Run(() =>
-                {
-                    TcpClient dm = listener.AcceptTcpClient();
-                    dm.GetStream().Write(ConnectionConstants.ConnectionRecieved, 0, ConnectionConstants.ConstantLength);
-                    return dm;
-                });
-                TestUi.Answer(TestUi.ServerOptions("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-                TestUi.Click(Sheet.Instance, "connectToolStripMenuItem");
-                var reader = new BinaryReader(TestUi.Pump(() => accepted.Result).GetStream());
-                TestUi.Pump(() => reader.ReadChars((int)reader.ReadInt64()));
+                var player = new PlayerTableTests();
+                player.LoadCharacter();
+                player.Connect(ConnectionConstants.ConnectionRecieved);
+                player.ReadCharacter();
 
                 Sheet.Instance.Close();
-                Ended(TestUi.Pump(() => reader.Read()) == -1);
+                Ended(TestUi.Pump(() => player.reader.Read()) == -1);
             });
         }
 
@@ -67,24 +49,10 @@ namespace DNDVirtualTable.Tests
         {
             InOwnDomain(() =>
             {
-                var start = new StartForm();
-                start.Show();
-                TestUi.Click(start, "btnDM");
-                int port = TestUi.FreePort();
-                TestUi.Answer(TestUi.ServerOptions("localhost", port));
-                TestUi.Click(DMScreen.Instance, "startServerToolStripMenuItem");
-
-                var player = new TcpClient("127.0.0.1", port);
-                var reader = new BinaryReader(player.GetStream());
-                TestUi.Pump(() => reader.ReadBytes(ConnectionConstants.ConstantLength));
-                char[] sheet = File.ReadAllText(TestUi.CharacterFile).ToCharArray();
-                var writer = new BinaryWriter(player.GetStream());
-                writer.Write(sheet.LongLength);
-                writer.Write(sheet);
-                TestUi.WaitFor(() => DMScreen.Instance.Characters.Count == 1);
+                DMTableTests.Player player = new DMTableTests().Join();
 
                 DMScreen.Instance.Close();
-                Ended(TestUi.Pump(() => reader.Read()) == -1);
+                Ended(TestUi.Pump(() => player.Reader.Read()) == -1);
             });
         }
     }

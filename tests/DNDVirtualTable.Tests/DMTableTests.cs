@@ -24,7 +24,7 @@ namespace DNDVirtualTable.Tests
             TestUi.Click(DMScreen.Instance, "startServerToolStripMenuItem");
         }
 
-        private class Player
+        internal class Player
         {
             public TcpClient Client;
             public BinaryReader Reader;
@@ -51,7 +51,7 @@ namespace DNDVirtualTable.Tests
             }
         }
 
-        private Player Join()
+        internal Player Join()
         {
             int before = DMScreen.Instance.Characters.Count;
             var client = new TcpClient("127.0.0.1", port);

@@ -16,7 +16,7 @@ namespace DNDVirtualTable.Tests
     public class PlayerTableTests
     {
         private Sheet sheet;
-        private BinaryReader reader;
+        internal BinaryReader reader;
         private BinaryWriter writer;
 
         public PlayerTableTests()
@@ -27,7 +27,7 @@ namespace DNDVirtualTable.Tests
             sheet = Sheet.Instance;
         }
 
-        private void LoadCharacter()
+        internal void LoadCharacter()
         {
             TestUi.Answer(TestUi.File(TestUi.CharacterFile));
             TestUi.Click(sheet, "loadCharacterToolStripMenuItem");
@@ -36,7 +36,7 @@ namespace DNDVirtualTable.Tests
         /// <summary>
         /// Listens as the DM does, greets with the given code and answers the dialogs of Connect.
         /// </summary>
-        private List<string> Connect(byte[] greeting, params Action<Form>[] messages)
+        internal List<string> Connect(byte[] greeting, params Action<Form>[] messages)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -58,7 +58,7 @@ namespace DNDVirtualTable.Tests
             return seen;
         }
 
-        private string ReadCharacter()
+        internal string ReadCharacter()
         {
             long length = TestUi.Pump(() => reader.ReadInt64());
             return new string(TestUi.Pump(() => reader.ReadChars((int)length)));
