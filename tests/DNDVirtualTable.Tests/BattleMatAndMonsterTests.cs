@@ -49,7 +49,7 @@ namespace DNDVirtualTable.Tests
             var privatePoints = Mat<Point>("PrivatePoints").ToList();
             Assert.Equal(new[] { new Point(460, 460), new Point(470, 480), new Point(-1, -1) }, points);
 
-            string file = Path.Combine(TestUi.Scratch, "test.map");
+            string file = Path.Combine(TestUi.Scratch, System.Guid.NewGuid() + ".map");
             TestUi.Answer(TestUi.File(file));
             TestUi.Click(mat, "saveMapToolStripMenuItem");
             TestUi.Click(mat, "newMapToolStripMenuItem");

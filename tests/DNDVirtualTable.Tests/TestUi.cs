@@ -26,9 +26,15 @@ namespace DNDVirtualTable.Tests
         public static readonly string MonsterFile = Path.Combine(Samples, "Goblin.xml");
 
         /// <summary>
-        /// An empty folder of this run's own, so that file dialogs never browse a crowded one.
+        /// A small folder of the tests' own, so that file dialogs never browse a crowded one.
         /// </summary>
-        public static readonly string Scratch = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        public static readonly string Scratch = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scratch")).FullName;
+
+        /// <summary>
+        /// Mono's file dialogs start on the desktop when they have no folder of their own, and stop
+        /// with a message when that folder is missing, as it is on a new machine.
+        /// </summary>
+        private static readonly DirectoryInfo Desktop = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Desktop"));
 
         public static T Field<T>(object owner, string name)
         {
