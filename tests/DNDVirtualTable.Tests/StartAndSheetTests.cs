@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using EltaLix;
 using EltaLix.Controls;
 using Xunit;
 
@@ -100,6 +101,18 @@ namespace DNDVirtualTable.Tests
                 TestUi.Raise(line, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 40, 2)));
             Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), bitmap.GetPixel(20, 0).ToArgb());
             Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(20, 1).ToArgb());
+        }
+
+        [Fact]
+        public void AWizardStepHandlerHearsWhichWayTheStepGoes()
+        {
+            BaseWizard.StepDirection heard = BaseWizard.StepDirection.Forward;
+            ShowStepEventHandler showStep = (sender, e) => heard = e.Direction;
+            showStep(this, new ShowStepEventArgs(BaseWizard.StepDirection.Backward));
+
+            Assert.Equal(BaseWizard.StepDirection.Backward, heard);
+            Assert.Equal(AllowClose.Ask, default(AllowClose));
+            Assert.NotEqual(PageLayout.None, default(PageLayout));
         }
     }
 }
