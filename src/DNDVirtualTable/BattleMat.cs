@@ -21,8 +21,8 @@ namespace DNDVirtualTable
 
         /// <summary>
         /// Each entry records a stroke list and its Count before a stroke began; undo trims that
-        /// list back to that count. The entry holds the live list itself, so clearing Points or
-        /// PrivatePoints elsewhere leaves older counts that can exceed the list length.
+        /// list back to that count. The entry holds the live list itself, so whatever clears Points
+        /// or PrivatePoints clears this history too.
         /// </summary>
         private Stack<KeyValuePair<List<Point>, int>> UndoHistory = new Stack<KeyValuePair<List<Point>, int>>();
 
@@ -330,14 +330,15 @@ namespace DNDVirtualTable
             if (StartForm.PlayingAs == PlayingAs.Player)
                 return;
 
-            // Loading replaces the lines but not the minis or the undo history; minis from the
-            // file are added to those already on the map.
+            // Loading replaces the lines and the undo history of the old ones, but not the minis;
+            // minis from the file are added to those already on the map.
             var d = openFileDialog.ShowDialog();
 
             if (d == DialogResult.OK)
             {
                 Points.Clear();
                 PrivatePoints.Clear();
+                UndoHistory.Clear();
                 using (BinaryReader b = new BinaryReader(openFileDialog.OpenFile()))
                 {
                     // The file layout is count then X,Y pairs for public points, the same for

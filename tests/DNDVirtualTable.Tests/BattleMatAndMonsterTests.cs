@@ -64,6 +64,14 @@ namespace DNDVirtualTable.Tests
             Assert.Equal(MiniSize.Medium, loaded.SizeCategory);
             Assert.Equal(mini.Location, loaded.Location);
             Assert.Equal(Color.Red.ToArgb(), loaded.Color.ToArgb());
+
+            // The strokes drawn before a load are not undone into the loaded map.
+            Stroke(MouseButtons.Left, new Point(60, 60), new Point(70, 70));
+            Stroke(MouseButtons.Left, new Point(80, 80), new Point(90, 90));
+            TestUi.Answer(TestUi.File(file));
+            TestUi.Click(mat, "loadMapToolStripMenuItem");
+            TestUi.Click(mat, "undoDrawingToolStripMenuItem");
+            Assert.Equal(points, Mat<Point>("Points"));
         }
 
         [Fact]
