@@ -111,7 +111,10 @@ namespace DNDVirtualTable.Tests
         [Fact]
         public void MonstersLoadFromXmlImageAndRtfAndClear()
         {
-            string image = Path.Combine(TestUi.Scratch, "monster.png");
+            // Mono's file dialog can hang when Open is pressed while it still makes thumbnails of
+            // the pictures in the folder it shows, so the picture lies in a folder of its own and
+            // is gone once it has loaded.
+            string image = Path.Combine(Directory.CreateDirectory(Path.Combine(TestUi.Scratch, "pictures")).FullName, "monster.png");
             new Bitmap(30, 20).Save(image, ImageFormat.Png);
             string rtf = Path.Combine(TestUi.Scratch, "monster.rtf");
             File.WriteAllText(rtf, @"{\rtf1 Kobold Minion}");
@@ -137,6 +140,7 @@ namespace DNDVirtualTable.Tests
             Assert.Contains("Alignment: Evil", block);
             Assert.Contains("Kobold Minion", monsters[1].Text);
             Assert.True(TestUi.WaitFor(() => monsters[2].Size == new Size(30, 20)));
+            File.Delete(image);
 
             TestUi.Click(dm, "clearToolStripMenuItem");
             Assert.Empty(monsters);
