@@ -80,13 +80,7 @@ namespace DNDVirtualTable
             }
             else if (StartForm.PlayingAs == PlayingAs.DM)
             {
-                string str = Username + ": " + text;
-                AddLine(str, Color.Green);
-                foreach (var client in DMScreen.Instance.Streams)
-                {
-                    client.Write(ConnectionConstants.DMSendingChat, 0, ConnectionConstants.ConstantLength);
-                    client.Write(w => w.Write(str));
-                }
+                DMScreen.Instance.SendChat(Username + ": " + text);
             }
             else
             {

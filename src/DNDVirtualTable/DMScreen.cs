@@ -174,6 +174,14 @@ namespace DNDVirtualTable
             var result = pool.Roll();
 
             var str = string.Format("{0} rolled {1}. Result: {2}", name, roll, result);
+            SendChat(str);
+        }
+
+        /// <summary>
+        /// Sends the DM's line to every player and shows it in the DM's own Chat.
+        /// </summary>
+        public void SendChat(string str)
+        {
             foreach (var client in _characters.Keys)
             {
                 client.Write(ConnectionConstants.DMSendingChat, 0, ConnectionConstants.ConstantLength);
