@@ -447,19 +447,7 @@ namespace DNDVirtualTable
             if (StartForm.PlayingAs == PlayingAs.DM)
             {
                 foreach (var s in DMScreen.Instance.Characters.Keys)
-                {
-                    s.Write(ConnectionConstants.AddMini, 0, ConnectionConstants.ConstantLength);
-                    s.Write(w =>
-                    {
-                        w.Write((int)mini);
-                        w.Write(m.Location.X);
-                        w.Write(m.Location.Y);
-                        w.Write(color.ToArgb());
-                        // The DM sends the Guid so every participant refers to the same mini in
-                        // later move messages.
-                        w.Write(m.Guid.ToString());
-                    });
-                }
+                    SendMini(s, m);
             }
 
             Invalidate();
@@ -475,14 +463,7 @@ namespace DNDVirtualTable
             if (StartForm.PlayingAs == PlayingAs.DM)
             {
                 foreach (var s in DMScreen.Instance.Characters.Keys)
-                {
-                    s.Write(ConnectionConstants.AddPoint, 0, ConnectionConstants.ConstantLength);
-                    s.Write(w =>
-                    {
-                        w.Write(p.X);
-                        w.Write(p.Y);
-                    });
-                }
+                    SendPoint(s, p);
             }
 
             // Repaints only at the end of a stroke; intermediate points are drawn directly by the
@@ -494,6 +475,44 @@ namespace DNDVirtualTable
             }
 
             return p;
+        }
+
+        /// <summary>
+        /// Hands a player who joins while the mat is open the mat as it stands: the public points
+        /// and every mini; the private, red points stay with the DM.
+        /// </summary>
+        public void SendMat(BinaryStream s)
+        {
+            s.Write(ConnectionConstants.OpenBattleMat, 0, ConnectionConstants.ConstantLength);
+            foreach (var p in Points)
+                SendPoint(s, p);
+            foreach (var m in Minis)
+                SendMini(s, m);
+        }
+
+        private static void SendPoint(BinaryStream s, Point p)
+        {
+            s.Write(ConnectionConstants.AddPoint, 0, ConnectionConstants.ConstantLength);
+            s.Write(w =>
+            {
+                w.Write(p.X);
+                w.Write(p.Y);
+            });
+        }
+
+        private static void SendMini(BinaryStream s, Mini m)
+        {
+            s.Write(ConnectionConstants.AddMini, 0, ConnectionConstants.ConstantLength);
+            s.Write(w =>
+            {
+                w.Write((int)m.SizeCategory);
+                w.Write(m.Location.X);
+                w.Write(m.Location.Y);
+                w.Write(m.Color.ToArgb());
+                // The DM sends the Guid so every participant refers to the same mini in later
+                // move messages.
+                w.Write(m.Guid.ToString());
+            });
         }
 
         private Rectangle MoveMini(MouseEventArgs e)

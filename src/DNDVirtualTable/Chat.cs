@@ -64,6 +64,8 @@ namespace DNDVirtualTable
                 return;
             }
             txtInput.Clear();
+            // Under Mono, Enter leaves the focus on the Send button; the next line goes in the box.
+            txtInput.Focus();
 
             if (text.StartsWith("/roll "))
             {

@@ -86,7 +86,14 @@ namespace DNDVirtualTable
                 {
                     playerWorkspace.Controls.Add(new PlayerCard() { Player = p });
                     Chat.Singleton.AddLine(p.Player + " joined as " + p.Name);
-                    _characters.Add(bs, p);
+                    // A player who joins while the mat is open gets the mat as it stands; on the
+                    // window's thread, so that no stroke or mini of the DM's slips in between.
+                    this.Invoke(new Action(() =>
+                    {
+                        _characters.Add(bs, p);
+                        if (BattleMat.Instance != null && !BattleMat.Instance.IsDisposed)
+                            BattleMat.Instance.SendMat(bs);
+                    }));
                 
                     byte[] buffer = new byte[ConnectionConstants.ConstantLength];
                 
@@ -121,7 +128,16 @@ namespace DNDVirtualTable
             var stream = state.Stream;
             var p = state.Player;
 
-            int length = stream.EndRead(result);
+            int length;
+            try
+            {
+                length = stream.EndRead(result);
+            }
+            catch (ObjectDisposedException)
+            {
+                // This side closed the connection.
+                return;
+            }
 
             if (length == -1) return;
 

@@ -125,7 +125,16 @@ namespace DNDVirtualTable
             byte[] buffer = (byte[])result.AsyncState;
             var stream = ClientStream;
 
-            int length = stream.EndRead(result);
+            int length;
+            try
+            {
+                length = stream.EndRead(result);
+            }
+            catch (ObjectDisposedException)
+            {
+                // This side closed the connection.
+                return;
+            }
             if (length <= 0) return;
 
             byte[] rest = stream.ReadBytes(ConnectionConstants.ConstantLength - length);

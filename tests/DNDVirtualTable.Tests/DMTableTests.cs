@@ -16,6 +16,8 @@ namespace DNDVirtualTable.Tests
 
         public DMTableTests()
         {
+            // A mat that another test left open is not this DM's.
+            BattleMat.Instance = null;
             var start = new StartForm();
             start.Show();
             TestUi.Click(start, "btnDM");
@@ -69,6 +71,41 @@ namespace DNDVirtualTable.Tests
             return TestUi.Field<System.Collections.Generic.List<BattleMat.Mini>>(mat, "Minis")[index];
         }
 
+        /// <summary>
+        /// A private right-button stroke, then a public one from (100, 100) to (110, 105), then a red
+        /// Medium mini.
+        /// </summary>
+        private static BattleMat.Mini DrawAndPlaceAMini(BattleMat mat)
+        {
+            foreach (MouseButtons button in new[] { MouseButtons.Right, MouseButtons.Left })
+            {
+                TestUi.Raise(mat, "OnMouseDown", new MouseEventArgs(button, 1, 100, 100, 0));
+                TestUi.Raise(mat, "OnMouseMove", new MouseEventArgs(button, 0, 110, 105, 0));
+                TestUi.Raise(mat, "OnMouseUp", new MouseEventArgs(button, 1, 110, 105, 0));
+            }
+            TestUi.Field<ColorDialog>(mat, "colorDialog").Color = Color.Red;
+            TestUi.Answer(TestUi.Ok);
+            TestUi.Click(mat, "mediumToolStripMenuItem");
+            return MiniAt(mat, 0);
+        }
+
+        /// <summary>
+        /// What the player hears of DrawAndPlaceAMini: the public stroke only, then the mini.
+        /// </summary>
+        private static void ExpectTheStrokeAndTheMini(Player p, BattleMat.Mini mini)
+        {
+            foreach (var point in new[] { new Point(550, 550), new Point(560, 555), new Point(-1, -1) })
+            {
+                Assert.Equal(ConnectionConstants.AddPoint, p.Code());
+                Assert.Equal(point, new Point(p.ReadInt32(), p.ReadInt32()));
+            }
+            Assert.Equal(ConnectionConstants.AddMini, p.Code());
+            Assert.Equal((int)MiniSize.Medium, p.ReadInt32());
+            Assert.Equal(mini.Location, new Point(p.ReadInt32(), p.ReadInt32()));
+            Assert.Equal(Color.Red.ToArgb(), p.ReadInt32());
+            Assert.Equal(mini.Guid.ToString(), p.ReadString());
+        }
+
         [Fact]
         public void APlayerJoinsWithACardAndAChatLine()
         {
@@ -116,7 +153,7 @@ namespace DNDVirtualTable.Tests
             foreach (string line in new[] { "", "welcome", "/roll 2d6+3" })
             {
                 input.Text = line;
-                TestUi.Click(chat, "btnSend");
+                TestUi.Enter(chat);
             }
 
             Assert.Equal(ConnectionConstants.DMSendingChat, p.Code());
@@ -126,6 +163,8 @@ namespace DNDVirtualTable.Tests
             Assert.StartsWith("Gary rolled 2d6+3. Result: ", roll);
             Assert.InRange(int.Parse(roll.Split(' ').Last()), 5, 15);
             Assert.Contains(roll, TestUi.ChatLog());
+            // Mono's Enter leaves the focus on the Send button; the input box takes it back.
+            Assert.Same(input, chat.ActiveControl);
         }
 
         [Fact]
@@ -135,29 +174,8 @@ namespace DNDVirtualTable.Tests
             TestUi.Click(DMScreen.Instance, "openBattlemapToolStripMenuItem");
             Assert.Equal(ConnectionConstants.OpenBattleMat, p.Code());
             BattleMat mat = BattleMat.Instance;
-
-            // A private right-button stroke first: nothing of it reaches the player.
-            foreach (MouseButtons button in new[] { MouseButtons.Right, MouseButtons.Left })
-            {
-                TestUi.Raise(mat, "OnMouseDown", new MouseEventArgs(button, 1, 100, 100, 0));
-                TestUi.Raise(mat, "OnMouseMove", new MouseEventArgs(button, 0, 110, 105, 0));
-                TestUi.Raise(mat, "OnMouseUp", new MouseEventArgs(button, 1, 110, 105, 0));
-            }
-            foreach (var point in new[] { new Point(550, 550), new Point(560, 555), new Point(-1, -1) })
-            {
-                Assert.Equal(ConnectionConstants.AddPoint, p.Code());
-                Assert.Equal(point, new Point(p.ReadInt32(), p.ReadInt32()));
-            }
-
-            TestUi.Field<ColorDialog>(mat, "colorDialog").Color = Color.Red;
-            TestUi.Answer(TestUi.Ok);
-            TestUi.Click(mat, "mediumToolStripMenuItem");
-            BattleMat.Mini mini = MiniAt(mat, 0);
-            Assert.Equal(ConnectionConstants.AddMini, p.Code());
-            Assert.Equal((int)MiniSize.Medium, p.ReadInt32());
-            Assert.Equal(mini.Location, new Point(p.ReadInt32(), p.ReadInt32()));
-            Assert.Equal(Color.Red.ToArgb(), p.ReadInt32());
-            Assert.Equal(mini.Guid.ToString(), p.ReadString());
+            BattleMat.Mini mini = DrawAndPlaceAMini(mat);
+            ExpectTheStrokeAndTheMini(p, mini);
 
             // The DM drags the mini; the player hears where it ends.
             Point onMini = mini.RelativeLocation + new Size(5, 5);
@@ -182,6 +200,17 @@ namespace DNDVirtualTable.Tests
             p.Writer.Write(700);
             p.Writer.Write(710);
             Assert.True(TestUi.WaitFor(() => asked.Location == new Point(700, 710)));
+        }
+
+        [Fact]
+        public void APlayerWhoJoinsWhileTheMatIsOpenGetsItAsItStands()
+        {
+            TestUi.Click(DMScreen.Instance, "openBattlemapToolStripMenuItem");
+            BattleMat.Mini mini = DrawAndPlaceAMini(BattleMat.Instance);
+
+            Player p = Join();
+            Assert.Equal(ConnectionConstants.OpenBattleMat, p.Code());
+            ExpectTheStrokeAndTheMini(p, mini);
         }
     }
 }

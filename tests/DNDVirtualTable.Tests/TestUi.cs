@@ -61,6 +61,14 @@ namespace DNDVirtualTable.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
+        /// <summary>
+        /// Presses Enter in the form, as a user does to press its AcceptButton.
+        /// </summary>
+        public static void Enter(Form form)
+        {
+            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Keys.Enter });
+        }
+
         public static bool WaitFor(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
