@@ -64,18 +64,24 @@ namespace DNDVirtualTable
                 backGraph.DrawLine(p, 0, i, Width, i);
             }
 
+            p.Dispose();
             p = new Pen(Color.Black);
             PaintPoints(backGraph, p, Points);
 
+            p.Dispose();
             p = new Pen(Color.Red);
             PaintPoints(backGraph, p, PrivatePoints);
+            p.Dispose();
 
             foreach (Mini m in Minis)
             {
-                backGraph.FillEllipse(new SolidBrush(m.Color), m.RelativeBounds);
+                using (Brush b = new SolidBrush(m.Color))
+                    backGraph.FillEllipse(b, m.RelativeBounds);
             }
 
             e.Graphics.DrawImage(backBuffer, 0, 0);
+            backGraph.Dispose();
+            backBuffer.Dispose();
         }
 
         private void PaintPoints(Graphics g, Pen p, List<Point> Points)
@@ -199,9 +205,9 @@ namespace DNDVirtualTable
                     return;
                 // Drawing straight onto the window gives immediate feedback without a full
                 // repaint; the stroke becomes permanent at the next Paint from the stored points.
-                Graphics g = Graphics.FromHwnd(this.Handle);
-
-                g.DrawLine(new Pen(c), lastPoint, e.Location);
+                using (Graphics g = Graphics.FromHwnd(this.Handle))
+                using (Pen pen = new Pen(c))
+                    g.DrawLine(pen, lastPoint, e.Location);
                 lastPoint = e.Location;
             }
             else if (boxClicked != null)
@@ -251,8 +257,9 @@ namespace DNDVirtualTable
 
                 if (shift)
                 {
-                    Graphics g = Graphics.FromHwnd(this.Handle);
-                    g.DrawLine(new Pen(c), lastPoint, e.Location);
+                    using (Graphics g = Graphics.FromHwnd(this.Handle))
+                    using (Pen pen = new Pen(c))
+                        g.DrawLine(pen, lastPoint, e.Location);
                 }
             }
             else if (boxClicked != null)
@@ -277,7 +284,7 @@ namespace DNDVirtualTable
                         break;
                     case PlayingAs.DM:
 
-                        foreach (var s in DMScreen.Instance.Characters.Keys)
+                        DMScreen.Instance.SendToAll(s =>
                         {
                             s.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
                             s.Write(w =>
@@ -286,7 +293,7 @@ namespace DNDVirtualTable
                                 w.Write(boxClicked.Location.X);
                                 w.Write(boxClicked.Location.Y);
                             });
-                        }
+                        });
 
                         break;
                 }
@@ -446,8 +453,7 @@ namespace DNDVirtualTable
 
             if (StartForm.PlayingAs == PlayingAs.DM)
             {
-                foreach (var s in DMScreen.Instance.Characters.Keys)
-                    SendMini(s, m);
+                DMScreen.Instance.SendToAll(s => SendMini(s, m));
             }
 
             Invalidate();
@@ -462,8 +468,7 @@ namespace DNDVirtualTable
 
             if (StartForm.PlayingAs == PlayingAs.DM)
             {
-                foreach (var s in DMScreen.Instance.Characters.Keys)
-                    SendPoint(s, p);
+                DMScreen.Instance.SendToAll(s => SendPoint(s, p));
             }
 
             // Repaints only at the end of a stroke; intermediate points are drawn directly by the
@@ -563,7 +568,7 @@ namespace DNDVirtualTable
 
             /// <summary>
             /// The edge length is a multiple of the grid cell minus 5 pixels, which leaves a gap
-            /// between neighbouring tokens. Example: with size 30, Large gives 120 - 5 = 115. The
+            /// between neighbouring tokens. Example: with size 30, Large gives 60 - 5 = 55. The
             /// size follows the current scale, while Location stays in map coordinates.
             /// </summary>
             public System.Drawing.Size Size
@@ -583,13 +588,13 @@ namespace DNDVirtualTable
                             n = Mat.size;
                             break;
                         case MiniSize.Large:
-                            n = Mat.size * 4;
+                            n = Mat.size * 2;
                             break;
                         case MiniSize.Huge:
-                            n = Mat.size * 9;
+                            n = Mat.size * 3;
                             break;
                         case MiniSize.Gargantuan:
-                            n = Mat.size * 12;
+                            n = Mat.size * 4;
                             break;
                         default:
                             n = Mat.size;

@@ -189,22 +189,7 @@ namespace DNDVirtualTable
 		/// </returns>
 		public override int Read(byte[] buffer, int offset, int count)
 		{
-			try
-			{
-				return InternalStream.Read(buffer, offset, count);
-			}
-			catch (ArgumentOutOfRangeException)
-			{
-				// Out-of-range arguments give -1 instead of an exception. Callers must treat any
-				// value below 1 as "nothing read", because 0 still means end of stream.
-				return -1;
-			}
-			catch (ObjectDisposedException)
-			{
-				// A closed or disposed inner stream also gives -1 here, so reading after Close
-				// does not throw through this method.
-				return -1;
-			}
+			return InternalStream.Read(buffer, offset, count);
 		}
 
 		/// <summary>
@@ -217,17 +202,7 @@ namespace DNDVirtualTable
 		/// </returns>
 		public override long Seek(long offset, System.IO.SeekOrigin origin)
 		{
-			try
-			{
-				return InternalStream.Seek(offset, origin);
-			}
-			catch (System.IO.IOException)
-			{
-				// A failed seek gives -1 rather than a position. Position is left wherever the
-				// inner stream put it. NotSupportedException from a non-seekable stream is not
-				// caught.
-				return -1;
-			}
+			return InternalStream.Seek(offset, origin);
 		}
 
 		/// <summary>
@@ -236,16 +211,7 @@ namespace DNDVirtualTable
 		/// <param name="value"></param>
 		public override void SetLength(long value)
 		{
-			try
-			{
-				// An IOException while resizing is swallowed, so the length may be unchanged after
-				// this call.
-				InternalStream.SetLength(value);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
+			InternalStream.SetLength(value);
 		}
 
 		/// <summary>
@@ -256,16 +222,7 @@ namespace DNDVirtualTable
 		/// <param name="count">The number of bytes to be written to the current stream.</param>
 		public override void Write(byte[] buffer, int offset, int count)
 		{
-			try
-			{
-				// An IOException is swallowed, so some, all or none of the bytes may have reached
-				// the inner stream.
-				InternalStream.Write(buffer, offset, count);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
+			InternalStream.Write(buffer, offset, count);
 		}
 
 		/// <summary>
@@ -281,16 +238,7 @@ namespace DNDVirtualTable
 		/// </returns>
 		public override IAsyncResult BeginRead(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
 		{
-			try
-			{
-				return InternalStream.BeginRead(buffer, offset, count, callback, state);
-			}
-			catch (System.IO.IOException)
-			{
-				// On IOException the caller gets null instead of an IAsyncResult. Passing that
-				// null on to EndRead or EndWrite is then the caller's problem.
-				return null;
-			}
+			return InternalStream.BeginRead(buffer, offset, count, callback, state);
 		}
 
 		/// <summary>
@@ -306,16 +254,7 @@ namespace DNDVirtualTable
 		///           </returns>
 		public override IAsyncResult BeginWrite(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
 		{
-			try
-			{
-				return InternalStream.BeginWrite(buffer, offset, count, callback, state);
-			}
-			catch (System.IO.IOException)
-			{
-				// Same fallback as BeginRead: null is returned when the inner stream throws
-				// IOException.
-				return null;
-			}
+			return InternalStream.BeginWrite(buffer, offset, count, callback, state);
 		}
 
 		/// <summary>
@@ -337,8 +276,9 @@ namespace DNDVirtualTable
 		/// </summary>
 		public override void Close()
 		{
-			// Closes only the inner stream. Writer and StreamWriter are not flushed here, so data
-			// still buffered in StreamWriter is not written by this call.
+			// Text still buffered in StreamWriter is written before the inner stream closes;
+			// Writer keeps no buffer of its own.
+			StreamWriter.Flush();
 			InternalStream.Close();
 		}
 
@@ -366,15 +306,7 @@ namespace DNDVirtualTable
 		/// <param name="value"></param>
 		public override void WriteByte(byte value)
 		{
-			try
-			{
-				// Same silent handling as Write: the byte may not have been stored.
-				InternalStream.WriteByte(value);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
+			InternalStream.WriteByte(value);
 		}
 
 		/// <summary>
@@ -404,15 +336,7 @@ namespace DNDVirtualTable
 		/// </returns>
 		public override int EndRead(IAsyncResult asyncResult)
 		{
-			try
-			{
-				return InternalStream.EndRead(asyncResult);
-			}
-			catch (IOException)
-			{
-				// Mirrors Read: -1 signals a failed completion, while 0 still means end of stream.
-				return -1;
-			}
+			return InternalStream.EndRead(asyncResult);
 		}
 
 		/// <summary>
@@ -421,16 +345,7 @@ namespace DNDVirtualTable
 		/// <param name="asyncResult">A reference to the outstanding asynchronous I/O request.</param>
 		public override void EndWrite(IAsyncResult asyncResult)
 		{
-			try
-			{
-				// An IOException while completing the write is swallowed, so the caller cannot
-				// tell the write failed.
-				InternalStream.EndWrite(asyncResult);
-			}
-			catch (IOException)
-			{
-			}
-
+			InternalStream.EndWrite(asyncResult);
 		}
 
 		#endregion
@@ -619,21 +534,12 @@ namespace DNDVirtualTable
 		}
 
 		/// <summary>
-		/// Runs the caller's writes against the shared BinaryWriter. Only an IOException is
-		/// swallowed, and anything already written before it stays in the stream, so a failed batch
-		/// can leave a partial record behind. Other exceptions, such as a null action or
-		/// ObjectDisposedException, still reach the caller.
+		/// Runs the caller's writes against the shared BinaryWriter. An exception, such as an
+		/// IOException from a broken connection, reaches the caller.
 		/// </summary>
 		public void Write(System.Action<System.IO.BinaryWriter> action)
 		{
-			try
-			{
-				action.Invoke(Writer);
-			}
-			catch (IOException)
-			{
-			}
-
+			action.Invoke(Writer);
 		}
 
 		#endregion

@@ -1089,8 +1089,13 @@ namespace DNDVirtualTable
 
                 // Full details come from a PowerStats entry with the same name. The name is put
                 // inside double quotes, so a name holding a double quote breaks the query. A power
-                // with no entry gives null here, and the next lines throw.
+                // with no entry keeps only its name and url.
                 curPow = nav.SelectSingleNode(String.Format("/D20Character/CharacterSheet/PowerStats/Power[@name=\"{0}\"]", p.Name));
+                if (curPow == null)
+                {
+                    chara.Powers.Add(p);
+                    continue;
+                }
 
                 //Getting Usage Type
                 val = curPow.SelectSingleNode("specific[@name='Power Usage']");

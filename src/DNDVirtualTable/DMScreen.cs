@@ -23,6 +23,12 @@ namespace DNDVirtualTable
         }
         #endregion
 
+        /// <summary>
+        /// The longest character sheet a player may send, in chars; a longer one is refused before
+        /// anything is allocated for it.
+        /// </summary>
+        private const long MaxSheetLength = 16 * 1024 * 1024;
+
         private TcpListener connection = null;
         private Dictionary<TcpClient, NetworkStream> _clients = new Dictionary<TcpClient, NetworkStream>();
 
@@ -38,10 +44,7 @@ namespace DNDVirtualTable
         {
             BattleMat bm = new BattleMat();
             bm.Show();
-            foreach (var stream in _characters.Keys)
-            {
-                stream.Write(ConnectionConstants.OpenBattleMat, 0, ConnectionConstants.ConstantLength);
-            }
+            SendToAll(stream => stream.Write(ConnectionConstants.OpenBattleMat, 0, ConnectionConstants.ConstantLength));
         }
 
         private void makeMonsterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -65,17 +68,20 @@ namespace DNDVirtualTable
 
         private void connection_AcceptTcpClient(IAsyncResult result)
         {
+            NetworkStream stream = null;
             try
             {
                 TcpClient client = connection.EndAcceptTcpClient(result);
-                NetworkStream stream = client.GetStream();
+                stream = client.GetStream();
                 Chat.Singleton.AddLine("Client Connecting...");
-                _clients.Add(client, stream);
+                this.Invoke(new Action(() => _clients.Add(client, stream)));
                 stream.Write(ConnectionConstants.ConnectionRecieved, 0, ConnectionConstants.ConstantLength);
 
                 BinaryStream bs = new BinaryStream(stream);
 
                 long length = bs.ReadInt64();
+                if (length < 0 || length > MaxSheetLength)
+                    throw new InvalidDataException("A character sheet of " + length + " chars");
 
                 string doc = new string(bs.ReadChars(length));
                 StringReader sr = new StringReader(doc);
@@ -84,16 +90,17 @@ namespace DNDVirtualTable
             
                 if (p != null)
                 {
-                    playerWorkspace.Controls.Add(new PlayerCard() { Player = p });
-                    Chat.Singleton.AddLine(p.Player + " joined as " + p.Name);
-                    // A player who joins while the mat is open gets the mat as it stands; on the
-                    // window's thread, so that no stroke or mini of the DM's slips in between.
+                    // The card, the list and the mat are the window's, so this runs on its thread;
+                    // a player who joins while the mat is open gets it as it stands, and no stroke or
+                    // mini of the DM's slips in between.
                     this.Invoke(new Action(() =>
                     {
+                        playerWorkspace.Controls.Add(new PlayerCard() { Player = p });
                         _characters.Add(bs, p);
                         if (BattleMat.Instance != null && !BattleMat.Instance.IsDisposed)
                             BattleMat.Instance.SendMat(bs);
                     }));
+                    Chat.Singleton.AddLine(p.Player + " joined as " + p.Name);
                 
                     byte[] buffer = new byte[ConnectionConstants.ConstantLength];
                 
@@ -104,14 +111,63 @@ namespace DNDVirtualTable
                         Player = p
                     });
                 }
-                connection.BeginAcceptTcpClient(connection_AcceptTcpClient, connection);
             }
             catch (ObjectDisposedException)
             {
+                // The table closed.
+                return;
             }
             catch (SocketException)
             {
                 MessageBox.Show("Someone tried to connect but there was a failure");
+            }
+            catch (Exception)
+            {
+                // The connection broke, or what came was no character sheet: this one is hung up
+                // on, and the table goes on.
+                HangUp(stream);
+            }
+            connection.BeginAcceptTcpClient(connection_AcceptTcpClient, connection);
+        }
+
+        /// <summary>
+        /// Hangs up on a connection and forgets it, on the window's thread like every other use of
+        /// the lists.
+        /// </summary>
+        private void HangUp(Stream stream)
+        {
+            if (stream == null) return;
+            this.Invoke(new Action(() =>
+            {
+                foreach (var client in _clients.Where(c => c.Value == stream).ToList())
+                    _clients.Remove(client.Key);
+                foreach (var bs in _characters.Keys.Where(s => s.InternalStream == stream).ToList())
+                    _characters.Remove(bs);
+            }));
+            stream.Close();
+        }
+
+        /// <summary>
+        /// Sends a message to every player, on the window's thread; a player whose connection
+        /// fails is hung up on, and the others still get it.
+        /// </summary>
+        public void SendToAll(Action<BinaryStream> send)
+        {
+            if (InvokeRequired)
+            {
+                this.Invoke(new Action(() => SendToAll(send)));
+                return;
+            }
+            foreach (var stream in _characters.Keys.ToList())
+            {
+                try
+                {
+                    send(stream);
+                }
+                catch (IOException)
+                {
+                    HangUp(stream.InternalStream);
+                }
             }
         }
 
@@ -128,60 +184,61 @@ namespace DNDVirtualTable
             var stream = state.Stream;
             var p = state.Player;
 
-            int length;
             try
             {
-                length = stream.EndRead(result);
+                int length = stream.EndRead(result);
+
+                while (length < ConnectionConstants.ConstantLength)
+                {
+                    int read = stream.Read(buffer, length, ConnectionConstants.ConstantLength - length);
+                    // The player left.
+                    if (read == 0) throw new EndOfStreamException();
+                    length += read;
+                }
+
+                if (ConnectionConstants.Match(buffer, ConnectionConstants.SendingChat))
+                {
+                    string str = p.Name + ": " + stream.ReadString();
+                    Chat.Singleton.AddLine(str, Color.Blue);
+                    SendToAll(client =>
+                    {
+                        if (client == stream) return;
+                        client.Write(ConnectionConstants.SendingChat, 0, ConnectionConstants.ConstantLength);
+
+                        client.Write(w => w.Write(str));
+                    });
+                }
+                else if (ConnectionConstants.Match(buffer, ConnectionConstants.RequestRoll))
+                {
+                    string roll = stream.ReadString();
+                    Roll(roll, p.Name);
+                }
+                else if (ConnectionConstants.Match(buffer, ConnectionConstants.AddMini))
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        BattleMat.Instance.AddMini((MiniSize)stream.ReadInt32(), Color.FromArgb(stream.ReadInt32()));
+                    }));
+                }
+                else if (ConnectionConstants.Match(buffer, ConnectionConstants.MoveMini))
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        BattleMat.Instance.MoveMini(BattleMat.Instance.MiniByGuid(stream.ReadString()), new Point(stream.ReadInt32(), stream.ReadInt32()), false);
+                    }));
+                }
+
+                stream.BeginRead(state.Buffer, 0, ConnectionConstants.ConstantLength, stream_Read, state);
             }
             catch (ObjectDisposedException)
             {
                 // This side closed the connection.
-                return;
             }
-
-            if (length == -1) return;
-
-            while (length < ConnectionConstants.ConstantLength)
+            catch (IOException)
             {
-                if (length < 0) return;
-                int read = stream.Read(buffer, length, ConnectionConstants.ConstantLength - length);
-                if (read <= 0) return;
-                length += read;
+                // The player left, or the connection broke.
+                HangUp(stream.InternalStream);
             }
-
-            if (ConnectionConstants.Match(buffer, ConnectionConstants.SendingChat))
-            {
-                string str = p.Name + ": " + stream.ReadString();
-                Chat.Singleton.AddLine(str, Color.Blue);
-                foreach (var client in _characters.Keys)
-                {
-                    if (client == stream) continue;
-                    client.Write(ConnectionConstants.SendingChat, 0, ConnectionConstants.ConstantLength);
-
-                    client.Write(w => w.Write(str));
-                }
-            }
-            else if (ConnectionConstants.Match(buffer, ConnectionConstants.RequestRoll))
-            {
-                string roll = stream.ReadString();
-                Roll(roll, p.Name);
-            }
-            else if (ConnectionConstants.Match(buffer, ConnectionConstants.AddMini))
-            {
-                this.Invoke(new Action(() => 
-                {
-                    BattleMat.Instance.AddMini((MiniSize)stream.ReadInt32(), Color.FromArgb(stream.ReadInt32()));
-                }));
-            }
-            else if (ConnectionConstants.Match(buffer, ConnectionConstants.MoveMini))
-            {
-                this.Invoke(new Action(() =>
-                {
-                    BattleMat.Instance.MoveMini(BattleMat.Instance.MiniByGuid(stream.ReadString()), new Point(stream.ReadInt32(), stream.ReadInt32()), false);
-                }));
-            }
-
-            stream.BeginRead(state.Buffer, 0, ConnectionConstants.ConstantLength, stream_Read, state);
         }
 
         public void Roll(string roll, string name)
@@ -198,12 +255,12 @@ namespace DNDVirtualTable
         /// </summary>
         public void SendChat(string str)
         {
-            foreach (var client in _characters.Keys)
+            SendToAll(client =>
             {
                 client.Write(ConnectionConstants.DMSendingChat, 0, ConnectionConstants.ConstantLength);
 
                 client.Write(w => w.Write(str));
-            }
+            });
             Chat.Singleton.AddLine(str, Color.Green);
         }
 

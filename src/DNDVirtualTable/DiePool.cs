@@ -24,8 +24,8 @@ namespace DNDVirtualTable
 			this.Dice = new List<Die>();
 			List<Die> d = (List<Die>)this.Dice;
 			// Each "+" term is either "NdS" or a flat number; terms that fail to parse are skipped
-			// silently, and "-" is not split on, so "2d6-1" adds nothing.
-			foreach (string dice in s.Split('+'))
+			// silently. A "-" starts a negative term, so "2d6-1" gives a modifier of -1.
+			foreach (string dice in s.Replace("-", "+-").Split('+'))
 			{
 				if (dice.Contains('d'))
 				{
@@ -126,9 +126,8 @@ namespace DNDVirtualTable
 			}
 			if (this.Modifier == 0)
 			{
-				// Drops the trailing " + "; an empty pool with no modifier has length 0 here, and
-				// ToString(0, -3) throws.
-				return s.ToString(0, s.Length - 3);
+				// Drops the trailing " + "; an empty pool with no modifier prints as "0".
+				return s.Length == 0 ? "0" : s.ToString(0, s.Length - 3);
 			}
 			else
 			{

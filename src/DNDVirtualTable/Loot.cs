@@ -61,14 +61,14 @@ namespace DNDVirtualTable
         }
 
         /// <summary>
-        /// Example: names ["Longsword", "Flaming Weapon"] give "Flaming Longsword". Both "Weapon"
-        /// and "Armor" are replaced wherever they occur, including inside longer words.
+        /// Example: names ["Longsword", "Flaming Weapon"] give "Flaming Longsword". "Weapon", or
+        /// else "Armor", is replaced wherever it occurs, including inside longer words, so a base
+        /// name with "Armor" in it is not replaced again.
         /// </summary>
         private static string GetName(List<string> Names)
         {
             string n = Names[Names.Count - 1];
-            n = n.Replace("Weapon", Names[0]);
-            n = n.Replace("Armor", Names[0]);
+            n = n.Contains("Weapon") ? n.Replace("Weapon", Names[0]) : n.Replace("Armor", Names[0]);
             return n;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -133,6 +134,11 @@ namespace DNDVirtualTable
             catch (ObjectDisposedException)
             {
                 // This side closed the connection.
+                return;
+            }
+            catch (IOException)
+            {
+                // The DM's connection broke.
                 return;
             }
             if (length <= 0) return;

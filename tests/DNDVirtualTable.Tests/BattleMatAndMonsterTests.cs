@@ -93,6 +93,9 @@ namespace DNDVirtualTable.Tests
             Assert.Equal(new Size(17, 17), mini.Size);
             TestUi.Field<ToolStripComboBox>(mat, "cmbSize").SelectedItem = "Larger";
             Assert.Equal(new Size(32, 32), mini.Size);
+            TestUi.Answer(TestUi.Ok);
+            TestUi.Click(mat, "largeToolStripMenuItem");
+            Assert.Equal(new Size(95, 95), Mat<BattleMat.Mini>("Minis").Last().Size);
         }
 
         [Fact]
@@ -133,6 +136,7 @@ namespace DNDVirtualTable.Tests
             Assert.Contains("Senses Low-light vision  Perception 2", block);
             Assert.Contains("AC 16  Fort 15  Reflex 14  Will 12", block);
             Assert.Contains("Str 18 (+4)", block);
+            Assert.Contains("Int 8 (-1)", block);
             Assert.Contains("Cha 9 (-1)", block);
             Assert.Contains("Skills: Stealth +10", block);
             Assert.Contains("Items: Battleaxe, 3Javelin", block);

@@ -56,13 +56,22 @@ namespace DNDVirtualTable.Tests
         internal Player Join()
         {
             int before = DMScreen.Instance.Characters.Count;
+            Player p = Connect(TestUi.CharacterFile);
+            Assert.True(TestUi.WaitFor(() => DMScreen.Instance.Characters.Count == before + 1));
+            return p;
+        }
+
+        /// <summary>
+        /// Connects and sends the file as the character sheet.
+        /// </summary>
+        private Player Connect(string file)
+        {
             var client = new TcpClient("127.0.0.1", port);
             var p = new Player { Client = client, Reader = new BinaryReader(client.GetStream()), Writer = new BinaryWriter(client.GetStream()) };
             Assert.Equal(ConnectionConstants.ConnectionRecieved, p.Code());
-            char[] sheet = File.ReadAllText(TestUi.CharacterFile).ToCharArray();
+            char[] sheet = File.ReadAllText(file).ToCharArray();
             p.Writer.Write(sheet.LongLength);
             p.Writer.Write(sheet);
-            Assert.True(TestUi.WaitFor(() => DMScreen.Instance.Characters.Count == before + 1));
             return p;
         }
 
@@ -136,6 +145,26 @@ namespace DNDVirtualTable.Tests
                 Assert.StartsWith("Aria Stonefist rolled 1d20+5. Result: ", line);
                 Assert.InRange(int.Parse(line.Split(' ').Last()), 6, 25);
                 Assert.True(TestUi.WaitFor(() => TestUi.ChatLog().Contains(line)));
+            }
+        }
+
+        [Fact]
+        public void APlayerWhoLeavesOrSendsNoSheetIsHungUpOnAndTheTableGoesOn()
+        {
+            Player first = Join(), second = Join();
+            first.Client.Close();
+            Assert.True(TestUi.WaitFor(() => DMScreen.Instance.Characters.Count == 1));
+
+            // A monster is no character sheet.
+            Player stranger = Connect(TestUi.MonsterFile);
+            Assert.Equal(-1, TestUi.Pump(() => stranger.Reader.Read()));
+
+            Player third = Join();
+            DMScreen.Instance.SendChat("still here");
+            foreach (Player p in new[] { second, third })
+            {
+                Assert.Equal(ConnectionConstants.DMSendingChat, p.Code());
+                Assert.Equal("still here", p.ReadString());
             }
         }
 

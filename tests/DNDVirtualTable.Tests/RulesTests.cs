@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -16,6 +17,7 @@ namespace DNDVirtualTable.Tests
 
             Assert.Equal(5, new DiePool("1d6+2+3").Modifier);
             Assert.Equal("3d6 + 2", new DiePool("2d6+1d6+2").ToString());
+            Assert.Equal("0", new DiePool("").ToString());
         }
 
         [Fact]
@@ -40,6 +42,17 @@ namespace DNDVirtualTable.Tests
             foreach (string name in Skill.Skills.Keys.Where(n => n != "Linguistics"))
                 Assert.Equal(typeof(Character).GetProperty(name).GetValue(c), c.GetSkillValue(name));
             Assert.Equal(0, c.GetSkillValue("Juggling"));
+        }
+
+        [Fact]
+        public void APowerWithoutStatsLoadsWithItsNameAlone()
+        {
+            string file = Path.Combine(TestUi.Scratch, "nostats.dnd4e");
+            File.WriteAllText(file, File.ReadAllText(TestUi.CharacterFile).Replace("<Power name=\"Brute Strike\">", "<Power name=\"Other\">"));
+            var c = Character.Load(file);
+
+            Assert.Equal(new[] { "Cleave", "Brute Strike" }, c.Powers.Select(p => p.Name));
+            Assert.Empty(c.Powers[1].WeaponStats);
         }
 
         [Fact]
