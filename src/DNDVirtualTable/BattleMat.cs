@@ -271,14 +271,17 @@ namespace DNDVirtualTable
                 {
                     case PlayingAs.Player:
 
-                        Sheet.Instance.ClientStream.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
-                        Sheet.Instance.ClientStream.Write(w =>
+                        Sheet.Instance.SendToDM(s =>
                         {
-                            // The mini is identified by its Guid string; the receiving side looks
-                            // it up with MiniByGuid.
-                            w.Write(boxClicked.Guid.ToString());
-                            w.Write(boxClicked.Location.X);
-                            w.Write(boxClicked.Location.Y);
+                            s.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
+                            s.Write(w =>
+                            {
+                                // The mini is identified by its Guid string; the receiving side
+                                // looks it up with MiniByGuid.
+                                w.Write(boxClicked.Guid.ToString());
+                                w.Write(boxClicked.Location.X);
+                                w.Write(boxClicked.Location.Y);
+                            });
                         });
 
                         break;
@@ -424,11 +427,14 @@ namespace DNDVirtualTable
             switch (StartForm.PlayingAs)
             {
                 case PlayingAs.Player:
-                    Sheet.Instance.ClientStream.Write(ConnectionConstants.AddMini, 0, ConnectionConstants.ConstantLength);
-                    Sheet.Instance.ClientStream.Write(w =>
+                    Sheet.Instance.SendToDM(s =>
                     {
-                        w.Write((int)mini);
-                        w.Write(colorDialog.Color.ToArgb());
+                        s.Write(ConnectionConstants.AddMini, 0, ConnectionConstants.ConstantLength);
+                        s.Write(w =>
+                        {
+                            w.Write((int)mini);
+                            w.Write(colorDialog.Color.ToArgb());
+                        });
                     });
                     break;
 

@@ -76,8 +76,11 @@ namespace DNDVirtualTable
                 }
                 else
                 {
-                    Sheet.Instance.ClientStream.Write(ConnectionConstants.RequestRoll, 0, ConnectionConstants.ConstantLength);
-                    Sheet.Instance.ClientStream.Write(w => w.Write(roll));
+                    Sheet.Instance.SendToDM(s =>
+                    {
+                        s.Write(ConnectionConstants.RequestRoll, 0, ConnectionConstants.ConstantLength);
+                        s.Write(w => w.Write(roll));
+                    });
                 }
             }
             else if (StartForm.PlayingAs == PlayingAs.DM)
@@ -86,9 +89,12 @@ namespace DNDVirtualTable
             }
             else
             {
-                Sheet.Instance.ClientStream.Write(ConnectionConstants.SendingChat, 0, ConnectionConstants.ConstantLength);
-                Sheet.Instance.ClientStream.Write(w => w.Write(text));
-                AddLine(Sheet.Instance.Character.Name + ": " + text);
+                Sheet.Instance.SendToDM(s =>
+                {
+                    s.Write(ConnectionConstants.SendingChat, 0, ConnectionConstants.ConstantLength);
+                    s.Write(w => w.Write(text));
+                    AddLine(Sheet.Instance.Character.Name + ": " + text);
+                });
             }
         }
 

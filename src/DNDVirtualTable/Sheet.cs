@@ -119,6 +119,21 @@ namespace DNDVirtualTable
         }
 
         /// <summary>
+        /// Sends a message to the DM; when the connection has broken, the player is told so.
+        /// </summary>
+        public void SendToDM(Action<BinaryStream> send)
+        {
+            try
+            {
+                send(ClientStream);
+            }
+            catch (IOException)
+            {
+                MessageBox.Show("The connection to the DM is lost.");
+            }
+        }
+
+        /// <summary>
         /// Reads one message of the DM's, as DMScreen.stream_Read reads a player's.
         /// </summary>
         private void stream_Read(IAsyncResult result)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -121,6 +122,18 @@ namespace DNDVirtualTable.Tests
             writer.Write(ConnectionConstants.DMSendingChat);
             writer.Write("Bo rolled 1d20+5. Result: 17");
             Assert.True(TestUi.WaitFor(() => TestUi.ChatLog().Contains("Bo: hi") && TestUi.ChatLog().Contains("Result: 17")));
+
+            // The DM leaves: the player is told that the lines no longer go out.
+            reader.BaseStream.Close();
+            List<string> seen = TestUi.Answer(TestUi.Close, TestUi.Close);
+            foreach (string line in new[] { "anyone?", "hello?" })
+            {
+                Thread.Sleep(200);
+                input.Text = line;
+                TestUi.Click(Chat.Singleton, "btnSend");
+            }
+            Assert.NotEmpty(seen);
+            Assert.DoesNotContain("Aria Stonefist: hello?", TestUi.ChatLog());
         }
 
         [Fact]
