@@ -271,32 +271,12 @@ namespace DNDVirtualTable
                 {
                     case PlayingAs.Player:
 
-                        Sheet.Instance.SendToDM(s =>
-                        {
-                            s.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
-                            s.Write(w =>
-                            {
-                                // The mini is identified by its Guid string; the receiving side
-                                // looks it up with MiniByGuid.
-                                w.Write(boxClicked.Guid.ToString());
-                                w.Write(boxClicked.Location.X);
-                                w.Write(boxClicked.Location.Y);
-                            });
-                        });
+                        Sheet.Instance.SendToDM(s => SendMove(s, boxClicked));
 
                         break;
                     case PlayingAs.DM:
 
-                        DMScreen.Instance.SendToAll(s =>
-                        {
-                            s.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
-                            s.Write(w =>
-                            {
-                                w.Write(boxClicked.Guid.ToString());
-                                w.Write(boxClicked.Location.X);
-                                w.Write(boxClicked.Location.Y);
-                            });
-                        });
+                        DMScreen.Instance.SendToAll(s => SendMove(s, boxClicked));
 
                         break;
                 }
@@ -508,6 +488,19 @@ namespace DNDVirtualTable
             {
                 w.Write(p.X);
                 w.Write(p.Y);
+            });
+        }
+
+        private static void SendMove(BinaryStream s, Mini m)
+        {
+            s.Write(ConnectionConstants.MoveMini, 0, ConnectionConstants.ConstantLength);
+            s.Write(w =>
+            {
+                // The mini is identified by its Guid string; the receiving side looks it up with
+                // MiniByGuid.
+                w.Write(m.Guid.ToString());
+                w.Write(m.Location.X);
+                w.Write(m.Location.Y);
             });
         }
 
