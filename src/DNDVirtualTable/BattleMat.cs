@@ -84,22 +84,22 @@ namespace DNDVirtualTable
             backBuffer.Dispose();
         }
 
-        private void PaintPoints(Graphics g, Pen p, List<Point> Points)
+        private void PaintPoints(Graphics g, Pen p, List<Point> points)
         {
-            for (int i = 1; i < Points.Count; i++)
+            for (int i = 1; i < points.Count; i++)
             {
                 // Segments touching a (-1, -1) separator are skipped, which is what splits one
                 // stroke from the next.
-                if (Points[i - 1].X == -1 && Points[i - 1].Y == -1)
+                if (points[i - 1].X == -1 && points[i - 1].Y == -1)
                     continue;
-                if (Points[i].X == -1 && Points[i].Y == -1)
+                if (points[i].X == -1 && points[i].Y == -1)
                     continue;
-                Point from = new Point(Points[i - 1].X - hScrollBar.Value, Points[i - 1].Y - vScrollBar.Value);
+                Point from = new Point(points[i - 1].X - hScrollBar.Value, points[i - 1].Y - vScrollBar.Value);
                 // Segments with any endpoint scrolled above or left of the view are dropped whole
                 // rather than clipped.
                 if (from.X < 0 || from.Y < 0)
                     continue;
-                Point to = new Point(Points[i].X - hScrollBar.Value, Points[i].Y - vScrollBar.Value);
+                Point to = new Point(points[i].X - hScrollBar.Value, points[i].Y - vScrollBar.Value);
                 if (to.X < 0 || to.Y < 0)
                     continue;
                 g.DrawLine(p, from, to);
@@ -143,7 +143,7 @@ namespace DNDVirtualTable
                     // stroke, including its start point.
                     UndoHistory.Push(new KeyValuePair<List<Point>, int>(Points, Points.Count));
 
-                    p = AddPoint(p);
+                    AddPoint(p);
                 }
                 else if (e.Button == MouseButtons.Right)
                 {
@@ -187,13 +187,13 @@ namespace DNDVirtualTable
         {
             // Holding Shift suppresses intermediate points, so a Shift stroke becomes a straight
             // segment from press to release. The mouse-up handler adds the end point.
-            if (!shift && (mouseDown))
+            if (!shift && mouseDown)
             {
                 Point p = new Point(e.X + hScrollBar.Value, e.Y + vScrollBar.Value);
                 Color c;
                 if (e.Button == MouseButtons.Left)
                 {
-                    p = AddPoint(p);
+                    AddPoint(p);
                     c = Color.Black;
                 }
                 else if (e.Button == MouseButtons.Right)
@@ -234,7 +234,7 @@ namespace DNDVirtualTable
                 {
                     if (shift)
                     {
-                        p = AddPoint(p);
+                        AddPoint(p);
                         c = Color.Black;
                     }
                     // The separator goes through AddPoint so connected players receive it too, and
@@ -295,11 +295,11 @@ namespace DNDVirtualTable
             if (UndoHistory.Count == 0)
                 return;
 
-            var va = UndoHistory.Pop();
+            var undo = UndoHistory.Pop();
 
             // Removes everything added after the recorded count, including the trailing (-1, -1)
             // separator.
-            va.Key.RemoveRange(va.Value, va.Key.Count - va.Value);
+            undo.Key.RemoveRange(undo.Value, undo.Key.Count - undo.Value);
 
             Invalidate();
         }
@@ -322,9 +322,7 @@ namespace DNDVirtualTable
 
             // Loading replaces the lines and the undo history of the old ones, but not the minis;
             // minis from the file are added to those already on the map.
-            var d = openFileDialog.ShowDialog();
-
-            if (d == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 Points.Clear();
                 PrivatePoints.Clear();
@@ -344,7 +342,7 @@ namespace DNDVirtualTable
 
                     count = b.ReadInt32();
                     for (int i = 0; i < count; i++)
-                        AddMini((MiniSize)(b.ReadInt32()), new Point(b.ReadInt32(), b.ReadInt32()), Color.FromArgb(b.ReadInt32()), false);
+                        AddMini((MiniSize)b.ReadInt32(), new Point(b.ReadInt32(), b.ReadInt32()), Color.FromArgb(b.ReadInt32()), false);
                 }
 
                 Invalidate();
@@ -354,9 +352,7 @@ namespace DNDVirtualTable
 
         private void saveToolStripButton_Click(object sender, EventArgs e)
         {
-            var d = saveFileDialog.ShowDialog();
-
-            if (d == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 using (BinaryWriter b = new BinaryWriter(saveFileDialog.OpenFile()))
                 {
@@ -388,9 +384,7 @@ namespace DNDVirtualTable
 
         public Mini AddMini(MiniSize mini)
         {
-            var x = colorDialog.ShowDialog();
-
-            if (x == DialogResult.OK)
+            if (colorDialog.ShowDialog() == DialogResult.OK)
             {
                 return AddMini(mini, colorDialog.Color);
             }
@@ -525,7 +519,7 @@ namespace DNDVirtualTable
 
             // Centers a cell-sized square on the cursor, whatever the mini's actual size.
             Point location = new Point(e.X - size / 2, e.Y - size / 2);
-            location = MoveMini(boxClicked, location, true);
+            MoveMini(boxClicked, location, true);
 
             // Returns the bounds from before the move so the caller can invalidate the old area.
             return last;
@@ -636,9 +630,7 @@ namespace DNDVirtualTable
 
         private void cmbSize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string idsad = cmbSize.SelectedItem.ToString();
-
-            switch (idsad)
+            switch (cmbSize.SelectedItem.ToString())
             {
                 case "Smaller":
                     // Changing the cell size rescales grid squares and minis but not stored line
