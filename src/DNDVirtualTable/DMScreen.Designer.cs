@@ -33,7 +33,7 @@ namespace DNDVirtualTable
             this.openBattlemapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.startServerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.createToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.monstersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.loadMonsterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fromXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fromImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,7 +58,7 @@ namespace DNDVirtualTable
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
-            this.createToolStripMenuItem});
+            this.monstersToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(462, 24);
@@ -96,14 +96,14 @@ namespace DNDVirtualTable
             this.setNameToolStripMenuItem.Text = "Set Name";
             this.setNameToolStripMenuItem.Click += new System.EventHandler(this.setNameToolStripMenuItem_Click);
             // 
-            // createToolStripMenuItem
+            // monstersToolStripMenuItem
             // 
-            this.createToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.monstersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.loadMonsterToolStripMenuItem,
             this.clearToolStripMenuItem});
-            this.createToolStripMenuItem.Name = "createToolStripMenuItem";
-            this.createToolStripMenuItem.Size = new System.Drawing.Size(68, 20);
-            this.createToolStripMenuItem.Text = "Monsters";
+            this.monstersToolStripMenuItem.Name = "monstersToolStripMenuItem";
+            this.monstersToolStripMenuItem.Size = new System.Drawing.Size(68, 20);
+            this.monstersToolStripMenuItem.Text = "Monsters";
             // 
             // loadMonsterToolStripMenuItem
             // 
@@ -248,7 +248,7 @@ namespace DNDVirtualTable
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openBattlemapToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem createToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem monstersToolStripMenuItem;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.RichTextBox txtNotes;
