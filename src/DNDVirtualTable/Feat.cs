@@ -15,9 +15,9 @@ namespace DNDVirtualTable
 
         private string _name;
         private Func<Character, bool> _prerequisites;
-        private Action<Character> _benefit;
-        private Action<Character> _undobenefit;
-        private string _description;
+        private Action<Character> _benefitFunction;
+        private Action<Character> _undoBenefit;
+        private string _benefit;
 
         static Feat()
         {
@@ -67,8 +67,8 @@ namespace DNDVirtualTable
         /// </summary>
         public Action<Character> BenefitFunction
         {
-            get { return _benefit; }
-            set { _benefit = value; }
+            get { return _benefitFunction; }
+            set { _benefitFunction = value; }
         }
 
         /// <summary>
@@ -76,8 +76,8 @@ namespace DNDVirtualTable
         /// </summary>
         public Action<Character> UndoBenefit
         {
-            get { return _undobenefit; }
-            set { _undobenefit = value; }
+            get { return _undoBenefit; }
+            set { _undoBenefit = value; }
         }
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace DNDVirtualTable
         /// </summary>
         public string Benefit
         {
-            get { return _description; }
-            set { _description = value; }
+            get { return _benefit; }
+            set { _benefit = value; }
         }
 
         public static List<Feat> Feats

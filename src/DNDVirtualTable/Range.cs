@@ -24,7 +24,7 @@ namespace DNDVirtualTable
 
         private RangeType _type;
         private int _distance;
-        private int _range;
+        private int _length;
         private bool _close = false;
 
         public Range(RangeType type)
@@ -69,8 +69,8 @@ namespace DNDVirtualTable
 
         public int Length
         {
-            get { return _range; }
-            set { _range = value; }
+            get { return _length; }
+            set { _length = value; }
         }
 
         public bool Close
