@@ -245,7 +245,7 @@ namespace DNDVirtualTable
         {
             get
             {
-                int val = (Int - 10) / 2;;
+                int val = (Int - 10) / 2;
                 if (Int < 10 && Int % 2 != 0) val--;
                 return val + Level / 2;
             }
@@ -257,7 +257,7 @@ namespace DNDVirtualTable
         {
             get
             {
-                int val = (Wis - 10) / 2;;
+                int val = (Wis - 10) / 2;
                 if (Wis < 10 && Wis % 2 != 0) val--;
                 return val + Level / 2;
             }
@@ -269,7 +269,7 @@ namespace DNDVirtualTable
         {
             get
             {
-                int val = (Cha - 10) / 2;;
+                int val = (Cha - 10) / 2;
                 if (Cha < 10 && Cha % 2 != 0) val--;
                 return val + Level / 2;
             }
@@ -331,9 +331,9 @@ namespace DNDVirtualTable
 
             while (it.MoveNext())
             {
-                XPathNavigator nv2 = it.Current;
-                strs.Add(string.Format("{0} +{1}", nv2.GetValueIfExists("Name"),
-                nv2.GetValueAsIntIfExists("@FinalValue")));                
+                XPathNavigator skill = it.Current;
+                strs.Add(string.Format("{0} +{1}", skill.GetValueIfExists("Name"),
+                skill.GetValueAsIntIfExists("@FinalValue")));                
             }
 
             // Skills has a private setter, so it can only be filled here inside the class.
@@ -349,12 +349,12 @@ namespace DNDVirtualTable
 
             while (it.MoveNext())
             {
-                XPathNavigator nv2 = it.Current;
-                int qty = nv2.GetValueAsIntIfExists("Quantity");
+                XPathNavigator item = it.Current;
+                int qty = item.GetValueAsIntIfExists("Quantity");
                 // The quantity is prefixed only when it is above 1, with no separator. For
                 // example, 3 of "Arrow" gives "3Arrow", and 1 gives just "Arrow".
                 strs.Add((qty > 1 ? qty.ToString() : "") +
-                    nv2.GetValueIfExists("Item/ReferencedObject/Name"));
+                    item.GetValueIfExists("Item/ReferencedObject/Name"));
             }
 
             m.Items = string.Join(", ", strs.ToArray());
@@ -365,8 +365,8 @@ namespace DNDVirtualTable
 
             while (it.MoveNext())
             {
-                XPathNavigator nv2 = it.Current;
-               strs.Add( nv2.GetValueIfExists("ReferencedObject/Name"));
+                XPathNavigator language = it.Current;
+               strs.Add( language.GetValueIfExists("ReferencedObject/Name"));
             }
 
             m.Languages = string.Join(", ", strs.ToArray());
