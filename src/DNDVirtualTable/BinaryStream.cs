@@ -685,16 +685,16 @@ namespace DNDVirtualTable
 			System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
 			// The first chunk is always int.MaxValue, which holds because this point is reached
 			// only when count >= int.MaxValue.
-			int count_ = int.MaxValue;
+			int chunk = int.MaxValue;
 			while (count > 0)
 			{
 				// Each chunk is read separately and appended. If the stream ends early, a chunk
 				// comes back shorter and the loop still subtracts the full chunk size.
-				strBuilder.Append(ReadChars(count_));
-				count -= count_;
+				strBuilder.Append(ReadChars(chunk));
+				count -= chunk;
 				// Worked example: count = int.MaxValue + 5 reads int.MaxValue chars first. Count
 				// then becomes 5, the next chunk is 5, and count reaches 0, which ends the loop.
-				count_ = count > int.MaxValue ? int.MaxValue : (int)count;
+				chunk = count > int.MaxValue ? int.MaxValue : (int)count;
 			}
 			// The result is copied out of the StringBuilder, so the chars are held twice while
 			// this runs.

@@ -35,10 +35,10 @@ namespace DNDVirtualTable
 					{
 						// One Die instance is shared by all copies of the term, e.g. "3d8" adds
 						// the same d8 three times.
-						Die x = new Die(sides);
+						Die die = new Die(sides);
 						for (int i = 0; i < qty; i++)
 						{
-							d.Add(x);
+							d.Add(die);
 						}
 					}
 				}
