@@ -42,8 +42,7 @@ namespace DNDVirtualTable
 
         private void openBattlemapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            BattleMat bm = new BattleMat();
-            bm.Show();
+            new BattleMat().Show();
             SendToAll(stream => stream.Write(ConnectionConstants.OpenBattleMat, 0, ConnectionConstants.ConstantLength));
         }
 
